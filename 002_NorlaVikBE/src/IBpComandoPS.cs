@@ -1,0 +1,9 @@
+using NorlaVik.BE;
+
+namespace NorlaVik.BE
+{
+    public interface IBpComandoPS
+    {
+        BeResult Executar(BeComandoPS beComandoPS);
+    }
+}
