@@ -10,11 +10,11 @@ namespace NorlaVik.BE
 
         public BeConfig() 
         {
-            if (File.Exists(AppDomain.CurrentDomain.BaseDirectory + "\\NorlaVik.exe.config"))
+            if (File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NorlaVik.exe.config")))
             {
                 XmlDocument xml = new XmlDocument();
                 xml.XmlResolver = null;
-                xml.Load(AppDomain.CurrentDomain.BaseDirectory + "\\NorlaVik.exe.config");
+                xml.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NorlaVik.exe.config"));
                 XmlNode xmlnParam = xml.SelectSingleNode("configuration/appSettings");
                 foreach (XmlNode node in xmlnParam.ChildNodes)
                 {
