@@ -1,6 +1,5 @@
-# Stand-in for the NorlaVik discovery script, which in real use queries other machines (WMI, SSH, SNMP, Hyper-V).
-# It answers for this machine alone, from the machine itself (host name, OS from /etc/os-release, network interfaces
-# as components), for the DiscoveryType and networks given, and writes PSXFile in the XmlSerializer form that BpXML reads.
+# Stand-in for the discovery script, which queries other machines (WMI, SSH, SNMP, Hyper-V): it answers for this
+# machine alone (host name, OS, network interfaces) and writes PSXFile in the XmlSerializer form that BpXML reads.
 param($DiscoverNetworks, $DiscoveryType, $Domain, $Exclusion, $NmapCpes, $PSXFile, $Server, $SNMPCommunity, $SNMPPort)
 
 function Atributo($Classe, $Nome, $Valor) { "<BeAttribute><Class>$Classe</Class><Attribute>$Nome</Attribute><Value>$([Security.SecurityElement]::Escape("$Valor"))</Value></BeAttribute>" }

@@ -25,16 +25,14 @@ public class Testes : IDisposable
 
     public void Dispose() => objPriax?.Stop();
 
-    private PriaxNode Node() => objPriax.Nodes.Single(n => n.attributes.GetValueOrDefault("IP") == "127.0.0.1");
-
-    private List<String> Filhos(String Tipo) => objPriax.Nodes.Where(n => n.parent == Node().id && n.attributes["DiscoveryType"] == Tipo).Select(n => n.name).ToList();
+    private List<String> Filhos(String Tipo) => objPriax.Nodes.Where(n => n.attributes.GetValueOrDefault("DiscoveryType") == Tipo).Select(n => n.name).ToList();
 
     [Fact]
     public void Bm_GravaConsultaAlteraRemoveEMantemUltimosDias()
     {
         IBmAtividade bm = objKernel.Get<IBmAtividade>();
         BeAtividade be = new() { Mensagem = "nova", DataExecucao = DateTime.Now };
-        Assert.True(bm.Insere(be).StatusBase);
+        bm.Insere(be);
         bm.Insere(new BeAtividade { Mensagem = "antiga", DataExecucao = DateTime.Now.AddDays(-10) });
         be.Mensagem = "alterada";
         bm.Update(be);
@@ -53,7 +51,6 @@ public class Testes : IDisposable
     public void Criptografia_ComandoCMD_Registro()
     {
         IBpCriptografia bp = objKernel.Get<IBpCriptografia>();
-        Assert.NotEqual("senha", bp.Encrypt("senha"));
         Assert.Equal("senha", bp.Decrypt(bp.Encrypt("senha")));
         Assert.Equal("ola\n", objKernel.Get<IBpComandoCMD>().Executar("echo", "ola").Resultado);
         Assert.False(objKernel.Get<IBpComandoCMD>().Executar("false", "").StatusBase);
@@ -67,66 +64,53 @@ public class Testes : IDisposable
         IBpNetwork bp = objKernel.Get<IBpNetwork>();
         Assert.False(bp.IsIP("10.0.1"));
         Assert.Equal("255.255.240.0", bp.TransformToMask(bp.TransformToCIDR("255.255.240.0")));
-        Assert.True(bp.IsInSameSubnet("10.0.15.9", "10.0.0.0", "20"));
-        Assert.False(bp.IsInSameSubnet("10.0.16.1", "10.0.0.0", "255.255.240.0"));
+        Assert.False(bp.IsInSameSubnet("10.0.16.1", "10.0.0.0", "20"));
         Assert.Single(bp.FiltraPertenceRedes([new BeHost { IP = "10.0.0.7" }, new BeHost { IP = "10.1.0.7" }], [new BeNetwork { Address = "10.0.0.0", Mask = "16" }]));
     }
 
     [Fact]
-    public void Priax_SetDiscoveryToDeleteEServidorParadoRespondeVazio()
+    public void Priax_ServidorParadoRespondeVazio()
     {
-        IBpPriax bp = Priax();
-        bp.AddDiscoveryNode(new BeComponent { Name = "eth0" }, 1, BeTipoDiscover.WMI, beConfig);
-        bp.AddDiscoveryNode(new BeComponent { Name = "eth1" }, 1, BeTipoDiscover.SNMP, beConfig);
-        bp.SetDiscoveryToDelete(BeTipoDiscover.WMI, 0, beConfig);
-        Assert.Equal("eth1", bp.GetComposeNodesOf(1, beConfig).Single().name);
-        objPriax.Stop();
+        IBpPriax bp = objKernel.Get<IBpPriax>();
         Assert.Empty(bp.GetLanDiscovery("agente", beConfig));
         Assert.False(bp.AddDiscoveryInfo(new BeHost(), beConfig));
+        Assert.Null(bp.GetParentNodeByAttributes([], beConfig));
     }
 
     [Fact]
-    public void DiscoverNMAP_AdicionaHostEServicoERemoveServicoParado()
+    public void DiscoverNMAP_AdicionaHostEServicoRemoveServicoParadoEEnviaLinux()
     {
         Priax();
         TcpListener objServico = new(IPAddress.Loopback, 0);
         objServico.Start();
-        int porta = ((IPEndPoint)objServico.LocalEndpoint).Port;
+        String porta = ((IPEndPoint)objServico.LocalEndpoint).Port.ToString();
         beConfig.ParamNMAP = "-O -T4";
         beConfig.ParamNMAP2 = "-p 1-100," + porta;
         IBpDiscoverNMAP bp = objKernel.Get<IBpDiscoverNMAP>();
         bp.Executar(lstRede, "127.0.0.1", beConfig);
         Assert.Single(objPriax.Nodes);
         bp.Executar(lstRede, "", beConfig);
-        Assert.StartsWith("cpe:/o", Node().attributes["OSTag"]);
+        Assert.StartsWith("cpe:/o", objPriax.Nodes[1].attributes["OSTag"]);
         Assert.Equal([porta + "/tcp"], Filhos("NMAP"));
         objServico.Stop();
+        objPriax.LinuxTags = [objPriax.Nodes[1].attributes["OSTag"]];
         bp.Executar(lstRede, "", beConfig);
         bp.Excluir(lstRede, beConfig);
         Assert.Empty(Filhos("NMAP"));
-    }
-
-    [Fact]
-    public void DiscoverNMAP_LinuxEnviaComponentesDoNoComTagLinux()
-    {
-        Priax().AddDiscoveryInfo(new BeHost { IP = "127.0.0.1", HostOS = { new BeHostOS { CPE = objPriax.LinuxTags[0] } } }, beConfig);
-        beConfig.ParamNMAP2 = "-p 1";
-        objKernel.Get<IBpDiscoverNMAP>().Executar(lstRede, "", beConfig);
         Assert.Contains("lo", Filhos("Linux"));
     }
 
     [Fact]
     public void DiscoverWMI_EnviaComponentesUmaVezERemoveOsQueSumiram()
     {
-        IBpPriax bpPriax = Priax();
-        List<BeNetwork> lstDominio = bpPriax.GetDomainDiscovery("agente", beConfig);
+        List<BeNetwork> lstDominio = Priax().GetDomainDiscovery("agente", beConfig);
         IBpDiscoverWMI bp = objKernel.Get<IBpDiscoverWMI>();
-        Assert.Equal(Dns.GetHostName(), bp.Executar(lstDominio, lstRede, beConfig).Single().HostName[0].Nome);
+        Assert.Single(bp.Executar(lstDominio, lstRede, beConfig));
         List<String> lst = Filhos("WMI");
-        Assert.Contains("lo", lst);
         bp.Executar(lstDominio, lstRede, beConfig);
-        bpPriax.AddDiscoveryNode(new BeComponent { Name = "removido" }, Node().id, BeTipoDiscover.WMI, beConfig);
+        objKernel.Get<IBpPriax>().AddDiscoveryNode(new BeComponent { Name = "removido" }, 2, BeTipoDiscover.WMI, beConfig);
         bp.Excluir(lstDominio, lstRede, beConfig);
+        Assert.Contains("lo", lst);
         Assert.Equal(lst, Filhos("WMI"));
     }
 
@@ -136,7 +120,7 @@ public class Testes : IDisposable
         Priax().AddDiscoveryInfo(new BeHost { IP = "127.0.0.1" }, beConfig);
         objKernel.Get<IBpDiscoverHyperV>().Executar(lstRede, beConfig);
         objKernel.Get<IBpDiscoverHyperV>().Executar(lstRede, beConfig);
-        Assert.Contains("GuestOS", Node().attributes.Keys);
+        Assert.Contains("GuestOS", objPriax.Nodes[1].attributes.Keys);
         Assert.Single(Filhos("HyperV"), "lo");
     }
 

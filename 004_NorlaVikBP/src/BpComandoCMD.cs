@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using NorlaVik.BE;
 
 namespace NorlaVik.BP;
 
@@ -10,11 +9,9 @@ public class BpComandoCMD : IBpComandoCMD
         BeResult beResult = new();
         try
         {
-            using Process objProcess = Process.Start(new ProcessStartInfo(Program, Argumentos) { RedirectStandardOutput = true, RedirectStandardError = true });
-            Task<String> erro = objProcess.StandardError.ReadToEndAsync();
+            using Process objProcess = Process.Start(new ProcessStartInfo(Program, Argumentos) { RedirectStandardOutput = true });
             beResult.Resultado = objProcess.StandardOutput.ReadToEnd();
             objProcess.WaitForExit();
-            beResult.ErrMensagem = erro.Result;
             beResult.StatusBase = objProcess.ExitCode == 0;
         }
         catch (Exception e)

@@ -1,5 +1,3 @@
-using NorlaVik.BE;
-
 namespace NorlaVik.BP;
 
 public class BpComandoPS(IBpComandoCMD bpComandoCMD) : IBpComandoPS

@@ -1,6 +1,5 @@
 using System.Security.Cryptography;
 using System.Text;
-using NorlaVik.BE;
 
 namespace NorlaVik.BP;
 
@@ -15,7 +14,6 @@ public class BpCriptografia : IBpCriptografia
         byte[] chave = Rfc2898DeriveBytes.Pbkdf2("NorlaVik", Encoding.UTF8.GetBytes("NorlaVik.BP"), 1000, HashAlgorithmName.SHA256, 48);
         using Aes objAes = Aes.Create();
         objAes.Key = chave[..32];
-        objAes.IV = chave[32..];
-        return (Cifra ? objAes.CreateEncryptor() : objAes.CreateDecryptor()).TransformFinalBlock(Dados, 0, Dados.Length);
+        return Cifra ? objAes.EncryptCbc(Dados, chave[32..]) : objAes.DecryptCbc(Dados, chave[32..]);
     }
 }

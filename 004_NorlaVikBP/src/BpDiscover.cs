@@ -1,17 +1,15 @@
 using System.Collections.Concurrent;
 using System.Runtime.CompilerServices;
-using NorlaVik.BE;
 
 namespace NorlaVik.BP;
 
-public abstract class BpDiscover(IBpPriax bpPriax, IBpHost bpHost, IBpNetwork bpNetwork, IBpComandoPS bpComandoPS, IBpXML bpXML)
+public abstract class BpDiscover(IBpPriax bpPriax, IBpHost bpHost, IBpNetwork bpNetwork)
 {
     protected IBpPriax bpPriax = bpPriax;
     protected IBpHost bpHost = bpHost;
     protected IBpNetwork bpNetwork = bpNetwork;
-    protected IBpComandoPS bpComandoPS = bpComandoPS;
-    protected IBpXML bpXML = bpXML;
     protected CancellationTokenSource objCancela = new();
+    protected ConcurrentBag<BeHost> lstResultado = new();
     private ConcurrentDictionary<long, List<BeComponent>> lstEnviado = new();
 
     protected void Paralelo<T>(IEnumerable<T> lst, BeConfig beConfig, Action<T> acao, [CallerMemberName] String Metodo = "")
@@ -28,7 +26,7 @@ public abstract class BpDiscover(IBpPriax bpPriax, IBpHost bpHost, IBpNetwork bp
 
     protected String Redes(List<BeNetwork> lstNetwork) => String.Join(",", lstNetwork.Select(n => n.Address + "/" + bpNetwork.TransformToCIDR(n.Mask)));
 
-    protected List<BeHost> EnviaHosts(List<BeHost> lstBeHost, Func<List<BePriaxDiscoveredNode>> Conhecidos, BeTipoDiscover beTipoDiscover, BeConfig beConfig)
+    protected void EnviaHosts(List<BeHost> lstBeHost, Func<List<BePriaxDiscoveredNode>> Conhecidos, BeTipoDiscover beTipoDiscover, BeConfig beConfig)
     {
         bpHost.FiltraEnviar(lstBeHost, Conhecidos(), beTipoDiscover).ForEach(h => bpPriax.AddDiscoveryInfo(h, beConfig));
         List<BePriaxDiscoveredNode> lstConhecido = Conhecidos();
@@ -37,8 +35,8 @@ public abstract class BpDiscover(IBpPriax bpPriax, IBpHost bpHost, IBpNetwork bp
             beHost.IdPriax = lstConhecido.Where(n => n.IP == beHost.IP).Select(n => n.PriaxId).FirstOrDefault();
             if (beHost.IdPriax > 0)
                 Envia(beHost.IdPriax, beHost.Components, beTipoDiscover, beConfig);
+            lstResultado.Add(beHost);
         }
-        return lstBeHost;
     }
 
     protected void Envia(long IdPriax, List<BeComponent> lstBeComponent, BeTipoDiscover beTipoDiscover, BeConfig beConfig)

@@ -1,9 +1,7 @@
-using NorlaVik.BE;
-
 namespace NorlaVik.BP;
 
 public class BpDiscoverHyperV(IBpPriax bpPriax, IBpHost bpHost, IBpNetwork bpNetwork, IBpComandoPS bpComandoPS, IBpXML bpXML)
-    : BpDiscover(bpPriax, bpHost, bpNetwork, bpComandoPS, bpXML), IBpDiscoverHyperV
+    : BpDiscover(bpPriax, bpHost, bpNetwork), IBpDiscoverHyperV
 {
     public void Executar(List<BeNetwork> lstNetworkStart, BeConfig beConfig) => Paralelo(bpNetwork.FiltraPertenceRedes(bpPriax.GetHipev(beConfig), lstNetworkStart), beConfig, beHostHyperV =>
     {

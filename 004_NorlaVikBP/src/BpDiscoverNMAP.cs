@@ -1,11 +1,10 @@
 using System.Collections.Concurrent;
 using System.Diagnostics;
-using NorlaVik.BE;
 
 namespace NorlaVik.BP;
 
 public class BpDiscoverNMAP(IBpPriax bpPriax, IBpHost bpHost, IBpNetwork bpNetwork, IBpComandoPS bpComandoPS, IBpXML bpXML, IBpComandoCMD bpComandoCMD, IBpNMAP bpNMAP)
-    : BpDiscover(bpPriax, bpHost, bpNetwork, bpComandoPS, bpXML), IBpDiscoverNMAP
+    : BpDiscover(bpPriax, bpHost, bpNetwork), IBpDiscoverNMAP
 {
     private String PathNMAP = "nmap";
     private ConcurrentDictionary<String, List<BeHost>> lstScan = new();
@@ -15,11 +14,11 @@ public class BpDiscoverNMAP(IBpPriax bpPriax, IBpHost bpHost, IBpNetwork bpNetwo
         PathNMAP = beConfig.PathNMAP;
         Paralelo(lstNetwork, beConfig, beNetwork =>
         {
-            String arquivo = Path.Combine(Path.GetTempPath(), "NMAP_" + Guid.NewGuid() + ".xml");
+            String arquivo = Path.GetTempFileName();
             bpComandoCMD.Executar(beConfig.PathNMAP, beConfig.ParamNMAP + " -oX " + arquivo + (String.IsNullOrEmpty(lstExclusion) ? "" : " --exclude " + lstExclusion) + " " + Redes([beNetwork]) + " " + beConfig.ParamNMAP2);
             if (objCancela.IsCancellationRequested)
                 return;
-            List<BeHost> lstBeHost = lstScan[Redes([beNetwork])] = bpNetwork.FiltraPertenceRedes(bpNMAP.GetAddress(arquivo), [beNetwork]);
+            List<BeHost> lstBeHost = lstScan[beNetwork.Address] = bpNetwork.FiltraPertenceRedes(bpNMAP.GetAddress(arquivo), [beNetwork]);
             File.Delete(arquivo);
             bpHost.FiltraEnviar(lstBeHost, bpHost.RemoveIPDuplicado(bpPriax.GetKnownDiscoveryNodes(beConfig)), BeTipoDiscover.Linux).ForEach(h => bpPriax.AddDiscoveryInfo(h, beConfig));
             List<BePriaxDiscoveredNode> lstConhecido = bpNMAP.FiltraHostsNMAP_Scan(bpHost.RemoveIPDuplicado(bpPriax.GetKnownDiscoveryNodes(beConfig)), beNetwork);
@@ -40,10 +39,10 @@ public class BpDiscoverNMAP(IBpPriax bpPriax, IBpHost bpHost, IBpNetwork bpNetwo
     public void Excluir(List<BeNetwork> lstNetworkStart, BeConfig beConfig)
     {
         List<BePriaxDiscoveredNode> lstConhecido = bpHost.RemoveIPDuplicado(bpPriax.GetKnownDiscoveryNodes(beConfig));
-        foreach (BeNetwork beNetwork in lstNetworkStart.Where(n => lstScan.ContainsKey(Redes([n]))))
+        foreach (BeNetwork beNetwork in lstNetworkStart.Where(n => lstScan.ContainsKey(n.Address)))
             foreach (BeHost beHost in bpHost.Converte(bpNMAP.FiltraHostsNMAP_Scan(lstConhecido, beNetwork)))
             {
-                BeHost beScan = lstScan[Redes([beNetwork])].FirstOrDefault(h => h.IP == beHost.IP);
+                BeHost beScan = lstScan[beNetwork.Address].FirstOrDefault(h => h.IP == beHost.IP);
                 if (beScan == null)
                     bpPriax.DeletedNode(beHost.IdPriax, BeTipoDiscover.Linux, beConfig);
                 else

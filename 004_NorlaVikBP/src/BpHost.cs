@@ -1,5 +1,3 @@
-using NorlaVik.BE;
-
 namespace NorlaVik.BP;
 
 public class BpHost(IBpPriax bpPriax, IBpNetwork bpNetwork) : IBpHost
@@ -12,9 +10,8 @@ public class BpHost(IBpPriax bpPriax, IBpNetwork bpNetwork) : IBpHost
     public bool ValidaHost(BeHost beHost, List<BePriaxDiscoveredNode> lstBePriaxDiscoveredNode, BeConfig beConfig)
     {
         BePriaxDiscoveredNode node = lstBePriaxDiscoveredNode.FirstOrDefault(n => n.IP == beHost.IP);
-        String nome = beHost.HostName.OrderByDescending(n => n.Selected).Select(n => n.Nome).FirstOrDefault();
-        String os = beHost.HostOS.OrderByDescending(o => o.Selected).Select(o => o.CPE).FirstOrDefault();
-        return node == null || new[] { (nome, node.Host), (os, node.OSTag), (beHost.HWCpe.Select(h => h.CPE).FirstOrDefault(), node.HWTag) }.Any(v => v.Item1 != null && v.Item1 != v.Item2);
+        return node == null || new[] { (beHost.HostName.OrderByDescending(n => n.Selected).Select(n => n.Nome).FirstOrDefault(), node.Host),
+            (beHost.HostOS.OrderByDescending(o => o.Selected).Select(o => o.CPE).FirstOrDefault(), node.OSTag), (beHost.HWCpe.Select(h => h.CPE).FirstOrDefault(), node.HWTag) }.Any(v => v.Item1 != null && v.Item1 != v.Item2);
     }
 
     public List<BeHost> FiltraEnviar(List<BeHost> lstBeHost, List<BePriaxDiscoveredNode> lstBePriaxDiscoveredNode, BeTipoDiscover beTipoDiscover) => lstBeHost.Where(h => ValidaHost(h, lstBePriaxDiscoveredNode, null)).ToList();
@@ -41,7 +38,7 @@ public class BpHost(IBpPriax bpPriax, IBpNetwork bpNetwork) : IBpHost
     public List<BeHost> FiltraPorCPE_Contem(String CPE, List<BeHost> lstBeHost) => lstBeHost.Where(h => h.HostOS.Any(o => o.CPE != null && o.CPE.Contains(CPE))).ToList();
 
     public List<BePriaxDiscoveredNode> FiltraScan(string Domain, List<BePriaxDiscoveredNode> lstBePriaxDiscoveredNode, List<BeNetwork> lstBeNetwork) => bpNetwork.FiltraPertenceRedes(lstBePriaxDiscoveredNode, lstBeNetwork)
-        .Where(n => String.IsNullOrEmpty(Domain) || !(n.Host ?? "").Contains('.') || n.Host.EndsWith("." + Domain, StringComparison.OrdinalIgnoreCase)).ToList();
+        .Where(n => !(n.Host ?? "").Contains('.') || n.Host.EndsWith("." + Domain, StringComparison.OrdinalIgnoreCase)).ToList();
 
     public List<BePriaxDiscoveredNode> RemoveIPDuplicado(List<BePriaxDiscoveredNode> lstBePriaxDiscoveredNode) => lstBePriaxDiscoveredNode.GroupBy(n => n.IP).Select(n => n.First()).ToList();
 

@@ -1,5 +1,4 @@
 using System.Xml.Linq;
-using NorlaVik.BE;
 
 namespace NorlaVik.BP;
 

@@ -2,7 +2,6 @@ using System.Buffers.Binary;
 using System.Net;
 using System.Net.Sockets;
 using System.Numerics;
-using NorlaVik.BE;
 
 namespace NorlaVik.BP;
 
@@ -12,12 +11,7 @@ public class BpNetwork : IBpNetwork
 
     public int TransformToCIDR(String Mask) => IsIP(Mask) ? BitOperations.PopCount(Numero(Mask)) : Int32.Parse(Mask);
 
-    public String TransformToMask(int CIDR)
-    {
-        byte[] mascara = new byte[4];
-        BinaryPrimitives.WriteUInt32BigEndian(mascara, CIDR == 0 ? 0 : UInt32.MaxValue << (32 - CIDR));
-        return new IPAddress(mascara).ToString();
-    }
+    public String TransformToMask(int CIDR) => new IPAddress(BinaryPrimitives.ReverseEndianness(CIDR == 0 ? 0 : UInt32.MaxValue << (32 - CIDR))).ToString();
 
     public bool IsInSameSubnet(String IP, String Rede, String Mascara)
     {

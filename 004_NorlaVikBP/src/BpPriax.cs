@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using System.Text;
 using Newtonsoft.Json;
-using NorlaVik.BE;
 
 namespace NorlaVik.BP;
 
@@ -30,9 +29,8 @@ public class BpPriax : IBpPriax
     {
         try
         {
-            using HttpResponseMessage objResposta = objHttp.PostAsync(beConfig.UrlWebServicePriax + Metodo, new StringContent(JsonConvert.SerializeObject(Argumentos), Encoding.UTF8, "application/json")).Result;
-            objResposta.EnsureSuccessStatusCode();
-            return JsonConvert.DeserializeObject<T>(objResposta.Content.ReadAsStringAsync().Result) ?? Vazio<T>();
+            HttpResponseMessage objResposta = objHttp.PostAsync(beConfig.UrlWebServicePriax + Metodo, new StringContent(JsonConvert.SerializeObject(Argumentos), Encoding.UTF8, "application/json")).Result;
+            return JsonConvert.DeserializeObject<T>(objResposta.EnsureSuccessStatusCode().Content.ReadAsStringAsync().Result) ?? Vazio<T>();
         }
         catch (Exception e)
         {

@@ -1,6 +1,5 @@
 using System.Management;
 using System.Runtime.CompilerServices;
-using NorlaVik.BE;
 
 namespace NorlaVik.BP;
 

@@ -1,5 +1,3 @@
-using NorlaVik.BE;
-
 namespace NorlaVik.BP;
 
 public class BpWMI(IBpHost bpHost) : IBpWMI

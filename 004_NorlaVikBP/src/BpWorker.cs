@@ -1,11 +1,9 @@
 using System.Net;
-using NorlaVik.BE;
 
 namespace NorlaVik.BP;
 
 public class BpWorker(IBpPriax bpPriax, IBpDiscoverNMAP bpDiscoverNMAP, IBpDiscoverWMI bpDiscoverWMI, IBpDiscoverHyperV bpDiscoverHyperV, IBpDiscoverSNMP bpDiscoverSNMP, IBmAtividade bmAtividade, IBmLog bmLog) : IBpWorker
 {
-    private const int DiasMantidos = 7;
     private ManualResetEventSlim objFim = new();
     private Dictionary<String, DateTime> lstUltimaExecucao = new();
 
@@ -23,8 +21,8 @@ public class BpWorker(IBpPriax bpPriax, IBpDiscoverNMAP bpDiscoverNMAP, IBpDisco
                 Passo("WMI", lstDomain.Count, beConfig, () => { bpDiscoverWMI.Executar(lstDomain, lstNetwork, beConfig); bpDiscoverWMI.Excluir(lstDomain, lstNetwork, beConfig); });
                 Passo("HyperV", lstNetwork.Count, beConfig, () => { bpDiscoverHyperV.Executar(lstNetwork, beConfig); bpDiscoverHyperV.Excluir(lstNetwork, beConfig); });
                 Passo("SNMP", lstNetwork.Count, beConfig, () => { bpDiscoverSNMP.Executar(lstNetwork, beConfig); bpDiscoverSNMP.Excluir(lstNetwork, beConfig); });
-                bmAtividade.MantemUltimosDias(DateTime.Now.AddDays(-DiasMantidos));
-                bmLog.MantemUltimosDias(DateTime.Now.AddDays(-DiasMantidos));
+                bmAtividade.MantemUltimosDias(DateTime.Now.AddDays(-7));
+                bmLog.MantemUltimosDias(DateTime.Now.AddDays(-7));
             }
             catch (Exception e)
             {

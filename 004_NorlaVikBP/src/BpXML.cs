@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using NorlaVik.BE;
 
 namespace NorlaVik.BP;
 
@@ -14,8 +13,7 @@ public class BpXML : IBpXML
     {
         try
         {
-            using FileStream objArquivo = File.OpenRead(Arquivo);
-            return (T)new XmlSerializer(typeof(T)).Deserialize(objArquivo);
+            return (T)new XmlSerializer(typeof(T)).Deserialize(new StringReader(File.ReadAllText(Arquivo)));
         }
         catch (Exception e)
         {

@@ -7,29 +7,25 @@ namespace NHibernate.Mapping.Attributes;
 
 public class ClassAttribute : Attribute
 {
-    public string Table { get; set; }
-    public Type NameType { get; set; }
-    public bool Lazy { get; set; }
-}
-
-public class IdAttribute(int position) : Attribute
-{
-    public string Name { get; set; }
-    public string Column { get; set; }
+    public string Table;
+    public Type NameType;
+    public bool Lazy;
 }
 
 public class GeneratorAttribute(int position) : Attribute
 {
-    public string Class { get; set; }
+    public string Class;
 }
 
 public class PropertyAttribute : Attribute
 {
-    public string Name { get; set; }
-    public string Column { get; set; }
-    public bool NotNull { get; set; }
-    public Type TypeType { get; set; }
+    public string Name;
+    public string Column;
+    public bool NotNull;
+    public Type TypeType;
 }
+
+public class IdAttribute(int position) : PropertyAttribute;
 
 public class HbmSerializer
 {
@@ -41,9 +37,8 @@ public class HbmSerializer
         String xml = $"<hibernate-mapping xmlns=\"urn:nhibernate-mapping-2.2\"><class name=\"{type.FullName}, {type.Assembly.GetName().Name}\" table=\"{classe.Table}\" lazy=\"{classe.Lazy.ToString().ToLower()}\">";
         foreach (PropertyInfo prop in type.GetProperties())
         {
-            IdAttribute id = prop.GetCustomAttribute<IdAttribute>();
             PropertyAttribute property = prop.GetCustomAttribute<PropertyAttribute>();
-            if (id != null)
+            if (property is IdAttribute id)
                 xml += $"<id name=\"{id.Name}\" column=\"{id.Column}\"><generator class=\"{prop.GetCustomAttribute<GeneratorAttribute>().Class}\"/></id>";
             else if (property != null)
                 xml += $"<property name=\"{property.Name}\" column=\"{property.Column}\" not-null=\"{property.NotNull.ToString().ToLower()}\"{(property.TypeType == null ? "" : $" type=\"{property.TypeType.FullName}\"")}/>";

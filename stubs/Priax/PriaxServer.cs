@@ -90,8 +90,7 @@ public class PriaxServer
         return Atributo(node, "HWTag", beHost.HWCpe.Select(c => c.CPE).FirstOrDefault());
     }
 
-    public bool AddDiscoveryServiceInfo(BePriaxDiscoveredNode bePriaxDiscoveredNode, BeHostService beHostService) => Novo(bePriaxDiscoveredNode.PriaxId, beHostService.Port + "/" + beHostService.Protocol, beHostService.CPE,
-        [new BeAttribute { Attribute = "Port", Value = beHostService.Port }, new BeAttribute { Attribute = "Protocol", Value = beHostService.Protocol }], "NMAP") != null;
+    public bool AddDiscoveryServiceInfo(BePriaxDiscoveredNode bePriaxDiscoveredNode, BeHostService beHostService) => Novo(bePriaxDiscoveredNode.PriaxId, beHostService.Port + "/" + beHostService.Protocol, beHostService.CPE, [], "NMAP") != null;
 
     public bool AddDiscoveryNode(BeComponent beComponent, long PriaxId, BeTipoDiscover beTipoDiscover) => Novo(PriaxId, beComponent.Name, beComponent.Cpe, beComponent.Attributes ?? [], beTipoDiscover.ToString()) != null;
 
@@ -121,9 +120,7 @@ public class PriaxServer
 
     private PriaxNode Novo(long Parent, String Nome, String Cpe, List<BeAttribute> lstBeAttribute, String Tipo)
     {
-        if (Parent > 0 && !Nodes.Exists(n => n.id == Parent))
-            return null;
-        PriaxNode node = new() { id = Nodes.Select(n => n.id).DefaultIfEmpty().Max() + 1, parent = Parent, name = Nome, tag = new[] { Cpe }.OfType<string>().ToArray() };
+        PriaxNode node = new() { id = Nodes.Select(n => n.id).DefaultIfEmpty().Max() + 1, parent = Parent, name = Nome, tag = Cpe == null ? [] : [Cpe] };
         lstBeAttribute.ForEach(t => Atributo(node, t.Attribute, t.Value));
         if (Tipo != null)
         {
