@@ -10,7 +10,7 @@ public abstract class BpDiscover(IBpPriax bpPriax, IBpHost bpHost, IBpNetwork bp
     protected IBpNetwork bpNetwork = bpNetwork;
     protected CancellationTokenSource objCancela = new();
     protected ConcurrentBag<BeHost> lstResultado = new();
-    private ConcurrentDictionary<long, List<BeComponent>> lstEnviado = new();
+    protected ConcurrentDictionary<long, List<BeComponent>> lstEnviado = new();
 
     protected void Paralelo<T>(IEnumerable<T> lst, BeConfig beConfig, Action<T> acao, [CallerMemberName] String Metodo = "")
     {

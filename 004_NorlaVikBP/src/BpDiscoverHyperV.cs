@@ -14,7 +14,7 @@ public class BpDiscoverHyperV(IBpPriax bpPriax, IBpHost bpHost, IBpNetwork bpNet
                 bpHost.VirtualHost(beVirtualHost, beConfig);
                 BePriaxNode node = bpPriax.GetParentNodeByAttributes(beVirtualHost.Attributes, beConfig);
                 if (node != null)
-                    Envia(node.id, beVirtualHost.Components, BeTipoDiscover.HyperV, beConfig);
+                    lstEnviado[node.id] = beVirtualHost.Components ?? [];
             }
             Envia(beHostHyperV.IdPriax, beHyperV.Components, BeTipoDiscover.HyperV, beConfig);
         }
