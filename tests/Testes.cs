@@ -41,6 +41,7 @@ public class Testes : IDisposable
         Assert.DoesNotContain("antiga", bm.Lista().Cast<BeAtividade>().Select(a => a.Mensagem));
         bm.Delete(be);
         Assert.Null(bm.Consulta(be.IdAtividade));
+        Assert.Null(new NorlaVik.BM.BmBase<BeBase>().Consulta(1));
         IBmLog bmLog = objKernel.Get<IBmLog>();
         bmLog.Insere(new BeLog { Mensagem = "antigo", DataExecucao = DateTime.Now.AddDays(-10) });
         bmLog.MantemUltimosDias(DateTime.Now.AddDays(-7));

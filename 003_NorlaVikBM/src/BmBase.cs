@@ -31,7 +31,7 @@ namespace NorlaVik.BM
 
         public TEntity Consulta(int Id)
         {
-            TEntity ObjBase = (TEntity)Activator.CreateInstance(typeof(TEntity));
+            TEntity ObjBase = null;
 
             try
 	        {
@@ -50,7 +50,7 @@ namespace NorlaVik.BM
 
         public IList Lista()
         {
-            IList ListaDeObjetos = (IList)Activator.CreateInstance(Type.GetType(typeof(List<TEntity>).AssemblyQualifiedName));
+            IList ListaDeObjetos = null;
 
             try
 	        {
