@@ -16,7 +16,7 @@ namespace NorlaVik.BE
         bool AddDiscoveryNode(BeComponent beComponent, long PriaxId, BeTipoDiscover beTipoDiscover, BeConfig beConfig);
         List<string> GetTagsForOS_Linux(BeConfig beConfig);
         List<BePriaxComposeNodeOf> GetComposeNodesOf(long IdPriax, BeConfig beConfig);
-        List<BeHostHyperV> GetHipev(BeConfig beConfig);
+        List<BeHostHyperV> GetHyperV(BeConfig beConfig);
 
         BePriaxNode GetParentNodeByAttributes(List<BeAttribute> lstBeAttribute, BeConfig beConfig);
         bool SetaValorNodo(long NodeId, string Atributo, String Valor, BeConfig beConfig);

@@ -3,7 +3,7 @@ namespace NorlaVik.BP;
 public class BpDiscoverHyperV(IBpPriax bpPriax, IBpHost bpHost, IBpNetwork bpNetwork, IBpComandoPS bpComandoPS, IBpXML bpXML)
     : BpDiscover(bpPriax, bpHost, bpNetwork), IBpDiscoverHyperV
 {
-    public void Executar(List<BeNetwork> lstNetworkStart, BeConfig beConfig) => Paralelo(bpNetwork.FiltraPertenceRedes(bpPriax.GetHipev(beConfig), lstNetworkStart), beConfig, beHostHyperV =>
+    public void Executar(List<BeNetwork> lstNetworkStart, BeConfig beConfig) => Paralelo(bpNetwork.FiltraPertenceRedes(bpPriax.GetHyperV(beConfig), lstNetworkStart), beConfig, beHostHyperV =>
     {
         String arquivo = "HyperV_" + beHostHyperV.ManageIPAddress + ".xml";
         bpComandoPS.Executar(new BeComandoPS { DiscoveryType = "HyperV", Server = beHostHyperV.ManageIPAddress, Domain = beHostHyperV.DomainName, DiscoverNetworks = Redes(lstNetworkStart), PSXFile = arquivo });

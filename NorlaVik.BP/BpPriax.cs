@@ -18,7 +18,7 @@ public class BpPriax : IBpPriax
     public bool AddDiscoveryNode(BeComponent beComponent, long PriaxId, BeTipoDiscover beTipoDiscover, BeConfig beConfig) => Chama<bool>(beConfig, new { beComponent, PriaxId, beTipoDiscover });
     public List<string> GetTagsForOS_Linux(BeConfig beConfig) => Chama<List<string>>(beConfig, new { });
     public List<BePriaxComposeNodeOf> GetComposeNodesOf(long IdPriax, BeConfig beConfig) => Chama<List<BePriaxComposeNodeOf>>(beConfig, new { IdPriax });
-    public List<BeHostHyperV> GetHipev(BeConfig beConfig) => Chama<List<BeHostHyperV>>(beConfig, new { });
+    public List<BeHostHyperV> GetHyperV(BeConfig beConfig) => Chama<List<BeHostHyperV>>(beConfig, new { });
     public BePriaxNode GetParentNodeByAttributes(List<BeAttribute> lstBeAttribute, BeConfig beConfig) => Chama<BePriaxNode>(beConfig, new { lstBeAttribute });
     public bool SetaValorNodo(long NodeId, string Atributo, String Valor, BeConfig beConfig) => Chama<bool>(beConfig, new { NodeId, Atributo, Valor });
     public bool SetLastDiscoveryTime(long NodeId, String discoveryType, BeConfig beConfig) => Chama<bool>(beConfig, new { NodeId, discoveryType });

@@ -76,7 +76,7 @@ public class PriaxServer
     public IEnumerable<BeNetwork> GetLanDiscovery(string Host) => Redes("LAN", Host);
     public IEnumerable<BeNetwork> GetVLanDiscovery(string Host) => Redes("VLAN", Host);
     public List<BeHost> GetSNMPDiscovery() => SNMPHosts;
-    public List<BeHostHyperV> GetHipev() => HyperVHosts;
+    public List<BeHostHyperV> GetHyperV() => HyperVHosts;
     public List<string> GetTagsForOS_Linux() => LinuxTags;
 
     public IEnumerable<BePriaxDiscoveredNode> GetKnownDiscoveryNodes() => Nodes.Where(n => n.parent == 0 && n.attributes.ContainsKey("IP"))
