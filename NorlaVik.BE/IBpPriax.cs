@@ -22,7 +22,7 @@ namespace NorlaVik.BE
         bool SetaValorNodo(long NodeId, string Atributo, String Valor, BeConfig beConfig);
         bool SetLastDiscoveryTime(long NodeId, String discoveryType, BeConfig beConfig);
         bool SetDiscoveryToDelete(BeTipoDiscover beTipoDiscover, int TimeToLiveMin, BeConfig beConfig);
-        bool DeletedNode(long beingId, BeTipoDiscover beTipoDiscover, BeConfig beConfig);
+        bool DeletedNode(long NodeId, BeTipoDiscover beTipoDiscover, BeConfig beConfig);
        
     }
 }

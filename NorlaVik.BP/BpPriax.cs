@@ -23,7 +23,7 @@ public class BpPriax : IBpPriax
     public bool SetaValorNodo(long NodeId, string Atributo, String Valor, BeConfig beConfig) => Chama<bool>(beConfig, new { NodeId, Atributo, Valor });
     public bool SetLastDiscoveryTime(long NodeId, String discoveryType, BeConfig beConfig) => Chama<bool>(beConfig, new { NodeId, discoveryType });
     public bool SetDiscoveryToDelete(BeTipoDiscover beTipoDiscover, int TimeToLiveMin, BeConfig beConfig) => Chama<bool>(beConfig, new { beTipoDiscover, TimeToLiveMin });
-    public bool DeletedNode(long beingId, BeTipoDiscover beTipoDiscover, BeConfig beConfig) => Chama<bool>(beConfig, new { beingId, beTipoDiscover });
+    public bool DeletedNode(long NodeId, BeTipoDiscover beTipoDiscover, BeConfig beConfig) => Chama<bool>(beConfig, new { NodeId, beTipoDiscover });
 
     private T Chama<T>(BeConfig beConfig, object Argumentos, [CallerMemberName] String Metodo = "")
     {

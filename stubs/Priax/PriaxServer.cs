@@ -114,7 +114,7 @@ public class PriaxServer
         return true;
     }
 
-    public bool DeletedNode(long beingId, BeTipoDiscover beTipoDiscover) => Remove(beingId);
+    public bool DeletedNode(long NodeId, BeTipoDiscover beTipoDiscover) => Remove(NodeId);
 
     private IEnumerable<BeNetwork> Redes(String Kind, String Host) => Networks.Where(n => n.Kind == Kind && (String.IsNullOrEmpty(n.Host) || n.Host == Host));
 
