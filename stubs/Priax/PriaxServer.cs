@@ -59,9 +59,9 @@ public class PriaxServer
             {
                 HttpListenerContext objContexto = objListener.GetContext();
                 String corpo = new StreamReader(objContexto.Request.InputStream).ReadToEnd();
-                JObject a = JObject.Parse(corpo == "" ? "{}" : corpo);
+                JObject objArgumentos = JObject.Parse(corpo == "" ? "{}" : corpo);
                 MethodInfo objMetodo = GetType().GetMethod(objContexto.Request.Url.Segments.Last());
-                object resposta = corpo == "" ? this : objMetodo.Invoke(this, objMetodo.GetParameters().Select(p => a[p.Name]?.ToObject(p.ParameterType)).ToArray());
+                object resposta = corpo == "" ? this : objMetodo.Invoke(this, objMetodo.GetParameters().Select(p => objArgumentos[p.Name]?.ToObject(p.ParameterType)).ToArray());
                 objContexto.Response.OutputStream.Write(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(resposta)));
                 objContexto.Response.Close();
             }
